@@ -1,0 +1,10 @@
+namespace LiteBlog.Components.Helpers
+{
+    public interface ICacheContext
+    {
+    }
+
+    public class CacheContext : ICacheContext
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using LiteBlog.Controllers.Contracts;
+
+namespace LiteBlog.Controllers.Helpers
+{
+    public class AuthenticationHelper : IAuthenticationHelper
+    {
+    }
+}
