@@ -12,12 +12,7 @@ namespace StructureMap.Configuration.DSL
     /// </summary>
     public class Registry
     {
-        private readonly Dictionary<Type, Instance> _defaults = new Dictionary<Type, Instance>();
-
-        internal Dictionary<Type, Instance> Defaults
-        {
-            get { return _defaults; }
-        }
+        internal Dictionary<Type, Instance> Defaults { get; } = new Dictionary<Type, Instance>();
 
         public CreatePluginFamilyExpression<T> For<T>()
         {

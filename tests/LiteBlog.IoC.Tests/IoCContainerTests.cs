@@ -4,7 +4,6 @@ using LiteBlog.Components;
 using LiteBlog.Components.Contracts;
 using LiteBlog.Controllers;
 using LiteBlog.Controllers.Contracts;
-using LiteBlog.IoC;
 using LiteBlog.XmlLayer;
 using LiteBlog.XmlLayer.Contracts;
 using LiteBlog.XmlLayer.Framework;
