@@ -63,9 +63,7 @@ namespace LiteBlog.IoC
             // registrations keyed by an interface; CreateInterfaceProxyWithTarget throws for a
             // class type.
             var returnType = context.BuildStack.Current.RequestedType;
-            var proxy = generator.CreateInterfaceProxyWithTarget(returnType, target, interceptor);
-
-            return proxy;
+            return generator.CreateInterfaceProxyWithTarget(returnType, target, interceptor);
         }
     }
 }
